@@ -109,9 +109,13 @@ namespace UnityEngine
 			string[] path = name.Split('/');
 			foreach (GameObject o in scene)
 			{
+				if (!o.activeSelf)
+				{
+					continue;
+				}
 				Transform t = o.transform;
 				int i = path.Length - 1;
-				while (o.activeSelf && i >= 0 && t != null && t.gameObject.name == path[i])
+				while (i >= 0 && t != null && t.gameObject.name == path[i])
 				{
 					t = t.parent;
 					i--;
