@@ -96,6 +96,11 @@ public class MojingCameraController : MonoBehaviour
 	/// <param name="dir">Dir.</param>
 	public void MainCameraMove(int dir)
 	{
+		if (GameContext.CurrentStatus == GameContext.GameStatus.GameTouch ||
+			GameContext.CurrentStatus == GameContext.GameStatus.GameAction) 
+		{
+			return;
+		}
 		Debug.Log("MainCamera Move ...");
 		float s = MoveSpeed * Time.deltaTime * dir;
 		// Step scales with the distance to CameraPoint, so it is longer when that point is farther
@@ -122,7 +127,7 @@ public class MojingCameraController : MonoBehaviour
 	/// <param name="dir">Dir.</param>
 	public void MainCameraUpDown(int dir)
 	{
-		// Only height changes are blocked here; rotating and moving still work.
+		// Height changes are blocked here, as moves are; rotating still works.
 		if (GameContext.CurrentStatus == GameContext.GameStatus.GameTouch ||
 			GameContext.CurrentStatus == GameContext.GameStatus.GameAction ||
 			GameContext.CurrentStatus == GameContext.GameStatus.GameTouch) 

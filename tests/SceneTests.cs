@@ -66,6 +66,9 @@ public class SceneTests
 		Assert.InRange(Vector3.Distance(RigPosition, Vector3.zero), 3.2f, new Vector3(0, 1.18f, 3f).magnitude);
 		Run("press UP", "wait 5", "release UP");
 		Assert.InRange(Vector3.Distance(RigPosition, Vector3.zero), new Vector3(0, 1.18f, 0.9f).magnitude, 1.5f);
+		Vector3 gazing = RigPosition;
+		Run("enter Head", "press DOWN", "wait 0.5");
+		AssertNear(gazing, RigPosition);
 	}
 
 	[Fact]
