@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 public class RoleAction : MonoBehaviour
 {
-#region sex aanm  
+#region Animation states and names
  /// <summary>
  /// The State numbers are written to the Animator's Action integer. The Name strings must match
  /// both the Animator state names and the clip files under Resources/voice.
@@ -46,7 +46,7 @@ public class RoleAction : MonoBehaviour
   /// </summary>
   private Vector3 _targetPosition = new Vector3(0, 1.18f, .9f);
   private Vector3 _targetDancePosition = new Vector3(0, 1.18f, 2.29f);
-  private Vector3 _targetRorate = new Vector3(0, 180, 0);
+  private Vector3 _targetRotation = new Vector3(0, 180, 0);
   /// <summary>
   /// Set when a random WAIT01-03 is chosen, so its voice plays once, shortly after that clip
   /// starts.
@@ -237,7 +237,7 @@ public class RoleAction : MonoBehaviour
   private void MoveCamera2Perfect()
   {
     CameraTarget.transform.position = _targetPosition;
-    CameraTarget.transform.rotation = Quaternion.Euler(_targetRorate);
+    CameraTarget.transform.rotation = Quaternion.Euler(_targetRotation);
 
     gameObject.transform.position = Vector3.zero;
     gameObject.transform.rotation = Quaternion.Euler(Vector3.zero);
@@ -436,7 +436,7 @@ public class RoleAction : MonoBehaviour
         if (GameContext.CurrentStatus == GameContext.GameStatus.GameAction)
             return;
         CameraTarget.transform.position = _targetDancePosition;
-        CameraTarget.transform.rotation = Quaternion.Euler(_targetRorate);
+        CameraTarget.transform.rotation = Quaternion.Euler(_targetRotation);
         // Turns the character to 330 degrees yaw (Dance1 uses 340). This pose stays after the
         // dance ends.
         gameObject.transform.rotation = Quaternion.Euler(new Vector3(0, 330, 0));
@@ -467,7 +467,7 @@ public class RoleAction : MonoBehaviour
         if (GameContext.CurrentStatus == GameContext.GameStatus.GameAction)
             return;
         CameraTarget.transform.position = _targetDancePosition;
-        CameraTarget.transform.rotation = Quaternion.Euler(_targetRorate);
+        CameraTarget.transform.rotation = Quaternion.Euler(_targetRotation);
         gameObject.transform.rotation = Quaternion.Euler(new Vector3(0, 340, 0));
         MenuPanel.SetActive(false);
         _animator.SetInteger(ActPara, Dance1State);//设置状态
