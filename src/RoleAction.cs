@@ -603,26 +603,16 @@ public class RoleAction : MonoBehaviour
         // Every name later passed to PlayVoice needs an entry here, since the dictionary indexer
         // throws for an unknown key.
         _audioClips = new Dictionary<string, AudioClip>(8);
-        var temp = Resources.Load<AudioClip>("voice/" + HeadName);
-        _audioClips[HeadName] = temp;
-        temp = Resources.Load<AudioClip>("voice/" + BosomName);
-        _audioClips[BosomName] = temp;
-        temp = Resources.Load<AudioClip>("voice/" + WaistName);
-        _audioClips[WaistName] = temp;
-        temp = Resources.Load<AudioClip>("voice/" + LegName);
-        _audioClips[LegName] = temp;
-        temp = Resources.Load<AudioClip>("voice/" + FootName);
-        _audioClips[FootName] = temp;
-        temp = Resources.Load<AudioClip>("voice/" + Dance0Name);
-        _audioClips[Dance0Name] = temp;
-        temp = Resources.Load<AudioClip>("voice/" + Dance1Name);
-        _audioClips[Dance1Name] = temp;
-        temp = Resources.Load<AudioClip>("voice/" + Wait1Name);
-        _audioClips[Wait1Name] = temp;
-        temp = Resources.Load<AudioClip>("voice/" + Wait2Name);
-        _audioClips[Wait2Name] = temp;
-        temp = Resources.Load<AudioClip>("voice/" + Wait3Name);
-        _audioClips[Wait3Name] = temp;
+        _audioClips[HeadName] = Resources.Load<AudioClip>("voice/" + HeadName);
+        _audioClips[BosomName] = Resources.Load<AudioClip>("voice/" + BosomName);
+        _audioClips[WaistName] = Resources.Load<AudioClip>("voice/" + WaistName);
+        _audioClips[LegName] = Resources.Load<AudioClip>("voice/" + LegName);
+        _audioClips[FootName] = Resources.Load<AudioClip>("voice/" + FootName);
+        _audioClips[Dance0Name] = Resources.Load<AudioClip>("voice/" + Dance0Name);
+        _audioClips[Dance1Name] = Resources.Load<AudioClip>("voice/" + Dance1Name);
+        _audioClips[Wait1Name] = Resources.Load<AudioClip>("voice/" + Wait1Name);
+        _audioClips[Wait2Name] = Resources.Load<AudioClip>("voice/" + Wait2Name);
+        _audioClips[Wait3Name] = Resources.Load<AudioClip>("voice/" + Wait3Name);
         _audioSource = GetComponent<AudioSource>();//AudioSource
     }
     /// <summary>
