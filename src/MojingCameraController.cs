@@ -129,8 +129,7 @@ public class MojingCameraController : MonoBehaviour
 	{
 		// Height changes are blocked here, as moves are; rotating still works.
 		if (GameContext.CurrentStatus == GameContext.GameStatus.GameTouch ||
-			GameContext.CurrentStatus == GameContext.GameStatus.GameAction ||
-			GameContext.CurrentStatus == GameContext.GameStatus.GameTouch) 
+			GameContext.CurrentStatus == GameContext.GameStatus.GameAction) 
 		{
 			return;
 		}
