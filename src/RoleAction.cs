@@ -216,15 +216,15 @@ public class RoleAction : MonoBehaviour
 	        // 90% of that loop.
 	        if (_waitCount > 9)
 	        {
-	            // The int overload excludes the upper bound, so temp is 1, 2 or 3, and every one
+	            // The int overload excludes the upper bound, so idle is 1, 2 or 3, and every one
 	            // of those values sets _playOtherWait.
-	            var temp = UnityEngine.Random.Range(1, 4);
-	            _animator.SetInteger(ActPara, temp);
-	            if (temp == 1)
+	            var idle = UnityEngine.Random.Range(1, 4);
+	            _animator.SetInteger(ActPara, idle);
+	            if (idle == 1)
 	                _playOtherWait = true;
-	            if (temp == 2)
+	            if (idle == 2)
 	                _playOtherWait = true;
-                if (temp == 3)
+                if (idle == 3)
                     _playOtherWait = true;
 	        }
 	    }
